@@ -1,0 +1,18 @@
+// Stand-in for the page's script engine: Eval writes the script that it is given to standard
+// output, one line per call, and runs nothing.
+namespace System.Windows.Browser
+{
+    public static class HtmlPage
+    {
+        public static HtmlWindow Window { get; } = new HtmlWindow();
+    }
+
+    public class HtmlWindow
+    {
+        public object Eval(string code)
+        {
+            Console.WriteLine(code);
+            return null;
+        }
+    }
+}
