@@ -50,7 +50,7 @@ namespace SilverlightApp
                 string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
                 // Double quotes and line breaks would break the JavaScript string literal built
                 // below. They are turned into single quotes and \n escapes.
-                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", "\\n");
+                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", "\\n").Replace("\n", "\\n");
 
                 // Throwing inside the page hands the message to the browser's own error reporting.
                 System.Windows.Browser.HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight Application " + errorMsg + "\");");

@@ -1,5 +1,6 @@
 // Stand-in for the browser plug-in runtime: the application object, its start and exit, its
 // unhandled-error event, the dispatcher queue and the loader of embedded XAML pages.
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -55,6 +56,27 @@ namespace System.Windows
             Exit?.Invoke(this, EventArgs.Empty);
         }
 
+        // Runs an input handler as the plug-in does: an exception that escapes it goes to
+        // UnhandledException, and on up unless a handler marks it handled; then the actions
+        // queued on the dispatcher run.
+        internal static void Deliver(Action handler)
+        {
+            try
+            {
+                handler();
+            }
+            catch (Exception exception)
+            {
+                ApplicationUnhandledExceptionEventArgs args = new ApplicationUnhandledExceptionEventArgs(exception);
+                Current.UnhandledException?.Invoke(Current, args);
+                if (!args.Handled)
+                {
+                    throw;
+                }
+            }
+            Deployment.Current.Dispatcher.RunQueued();
+        }
+
         // Reads "/Assembly;component/Page.xaml", embedded in that assembly, and builds what it
         // declares: a UserControl's one child element becomes its Content, found by its x:Name.
         public static void LoadComponent(object component, Uri resourceLocator)
@@ -82,9 +104,19 @@ namespace System.Windows
 
     public class Dispatcher
     {
+        private readonly Queue<Action> queued = new Queue<Action>();
+
         public void BeginInvoke(Action action)
         {
-            action();
+            queued.Enqueue(action);
+        }
+
+        internal void RunQueued()
+        {
+            while (queued.Count > 0)
+            {
+                queued.Dequeue()();
+            }
         }
     }
 }

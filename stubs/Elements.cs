@@ -45,7 +45,7 @@ namespace System.Windows
         // Hook for the host: delivers a mouse move at position to this element.
         public void RaiseMouseMove(Point position)
         {
-            MouseMove?.Invoke(this, new MouseEventArgs(position));
+            Application.Deliver(() => MouseMove?.Invoke(this, new MouseEventArgs(position)));
         }
     }
 

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -60,5 +62,26 @@ public class AppTests
         page.RaiseMouseMove(new Point(x, y));
         Point dotLeftTop = LeftTop(((Canvas)page.Content).Children[2]);
         Assert.Equal(new Point(dotX, dotY), new Point(dotLeftTop.X + 4, dotLeftTop.Y + 4));
+    }
+
+    [Fact]
+    public void HandlerErrorIsReportedToPageOnOneLine()
+    {
+        MainPage page = Start();
+        page.MouseMove += (sender, e) => throw new InvalidOperationException("a \"quoted\"\nword");
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            page.RaiseMouseMove(new Point(0, 0));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        string script = Assert.Single(output.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
+        Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application a 'quoted'\\nword", script);
+        Assert.EndsWith("\");", script);
     }
 }
